@@ -271,7 +271,7 @@ public class BD : MonoBehaviour {
 		OriginFuchsia = new Color(255, 255, 255, 255);
 		Rojo = new Color(255, 0, 0, 255);
 		Blacknigth = new Color(0, 0, 0, 255);
-		Ghost = new  Color (255, 255, 255, 60);
+		Ghost = new  Color (255, 255, 255, 90);
 		Green = new  Color (0, 255, 118, 255);
 
 		Color CarroColor = OriginFuchsia;
