@@ -48,9 +48,10 @@ public static class Escenas
     static Text Texto(string nombre, string texto = "", bool visible = true)
     {
         GameObject go = new GameObject(nombre);
-        go.AddComponent<Text>().text = texto;
+        Text etiqueta = go.AddComponent<Text>();
+        etiqueta.text = texto;
         go.SetActive(visible);
-        return go.GetComponent<Text>();
+        return etiqueta;
     }
 
     /// <summary>
