@@ -121,8 +121,8 @@ public static class Programa
     }
 
     /// <summary>
-    /// The scene, its shown texts, buttons and slider, and where the car, the traffic and the
-    /// pickups are.
+    /// The scene, its shown texts, buttons and slider, where the car, the traffic and the pickups
+    /// are, the car's colour and the track's scroll.
     /// </summary>
     static void Mostrar()
     {
@@ -149,10 +149,18 @@ public static class Programa
             {
                 Console.WriteLine("  " + go.name + ": " + barra.value + "/" + barra.maxValue);
             }
+            Renderer pintura = go.GetComponent<Renderer>();
+            SpriteRenderer sprite = pintura as SpriteRenderer;
             if (go.GetComponent<Rigidbody2D>() != null)
             {
                 Vector3 p = go.transform.position;
-                Console.WriteLine("  " + go.name + " [" + go.tag + "] at " + p.x.ToString("0.00", CultureInfo.InvariantCulture) + ", " + p.y.ToString("0.00", CultureInfo.InvariantCulture));
+                Color c = sprite == null ? default : sprite.color;
+                string color = sprite == null ? "" : FormattableString.Invariant($", colour {c.r}, {c.g}, {c.b}, {c.a}");
+                Console.WriteLine("  " + go.name + " [" + go.tag + "] at " + p.x.ToString("0.00", CultureInfo.InvariantCulture) + ", " + p.y.ToString("0.00", CultureInfo.InvariantCulture) + color);
+            }
+            else if (pintura != null && sprite == null)
+            {
+                Console.WriteLine("  " + go.name + ": offset " + pintura.material.mainTextureOffset.y.ToString("0.00", CultureInfo.InvariantCulture));
             }
         }
     }
