@@ -154,8 +154,7 @@ public static class Programa
             if (go.GetComponent<Rigidbody2D>() != null)
             {
                 Vector3 p = go.transform.position;
-                Color c = sprite == null ? default : sprite.color;
-                string color = sprite == null ? "" : FormattableString.Invariant($", colour {c.r}, {c.g}, {c.b}, {c.a}");
+                string color = sprite == null ? "" : FormattableString.Invariant($", colour {sprite.color.r}, {sprite.color.g}, {sprite.color.b}, {sprite.color.a}");
                 Console.WriteLine("  " + go.name + " [" + go.tag + "] at " + p.x.ToString("0.00", CultureInfo.InvariantCulture) + ", " + p.y.ToString("0.00", CultureInfo.InvariantCulture) + color);
             }
             else if (pintura != null && sprite == null)
