@@ -271,8 +271,8 @@ public class BD : MonoBehaviour {
 		OriginFuchsia = new Color(255, 255, 255, 255);
 		Rojo = new Color(255, 0, 0, 255);
 		Blacknigth = new Color(0, 0, 0, 255);
-		Ghost = new  Color (255, 255, 255, 90);
-		Green = new  Color (0, 255, 118, 255);
+		Ghost = new  Color (1f, 1f, 1f, 90f / 255f);
+		Green = new  Color (0f, 1f, 118f / 255f, 1f);
 
 		Color CarroColor = OriginFuchsia;
 			

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 
@@ -40,7 +41,7 @@ public class Drag : MonoBehaviour {
 
 	private Animator animEnemigo;
 
-	private GameObject AuxEnemigo;
+	private Queue<GameObject> AuxEnemigo = new Queue<GameObject>();
 
 	private UImanager UiLvl1;
 
@@ -228,7 +229,7 @@ public class Drag : MonoBehaviour {
 			// Knocks the rammed car away before it is destroyed.
 			rb.AddForce(new Vector2(300,300));
 
-			AuxEnemigo = colision.gameObject;
+			AuxEnemigo.Enqueue(colision.gameObject);
 			Invoke("KillEnemigo1", 0.1f);
 			RetroAlimentacion(PuntosEnemigo);
 		}
@@ -242,7 +243,7 @@ public class Drag : MonoBehaviour {
 			CarroEnemigo aux =  colision.gameObject.GetComponent<CarroEnemigo>();
 			animEnemigo = aux.GetComponent<Animator>();
 			
-			AuxEnemigo = colision.gameObject;
+			AuxEnemigo.Enqueue(colision.gameObject);
 			Invoke("KillEnemigo1", 0.1f);
 			RetroAlimentacion(PuntosEnemigo);
 		}
@@ -261,7 +262,7 @@ public class Drag : MonoBehaviour {
 	{
 		if(PowerUp == true)
 		{
-			if(AuxEnemigo != null)
+			if(animEnemigo != null)
 			{
 				animEnemigo.SetTrigger("Chocado");
 			}
@@ -271,7 +272,7 @@ public class Drag : MonoBehaviour {
 	
 	void KillEnemigo2()
 	{
-		Destroy(AuxEnemigo);
+		Destroy(AuxEnemigo.Dequeue());
 	}
 	
 	void OnTriggerEnter2D(Collider2D other)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class GeneradorEnemigosEnLinea : MonoBehaviour {
@@ -11,7 +12,7 @@ public class GeneradorEnemigosEnLinea : MonoBehaviour {
 	
 	private float timer;
 
-	private int NroGeneradorReactivar;
+	private Queue<int> NroGeneradorReactivar = new Queue<int>();
 	
 	void Start()
 	{
@@ -20,7 +21,7 @@ public class GeneradorEnemigosEnLinea : MonoBehaviour {
 	
 	/// <summary>
 	/// Every DelayTime seconds, switches one random spawner off for 1 s. This leaves a gap in the
-	/// line of cars. Only the most recent index is remembered for reactivation.
+	/// line of cars. Each index waits in turn for its own reactivation.
 	/// </summary>
 	void Update()
 	{
@@ -33,7 +34,7 @@ public class GeneradorEnemigosEnLinea : MonoBehaviour {
 			timer = DelayTime;
 			GeneradorEnemigo[NroGenerador].gameObject.SetActive(false);
 			Invoke("ReactivarGeneradorEnemigo", 1.0f );
-			NroGeneradorReactivar = NroGenerador;
+			NroGeneradorReactivar.Enqueue(NroGenerador);
 
 		}
 		
@@ -41,7 +42,7 @@ public class GeneradorEnemigosEnLinea : MonoBehaviour {
 
 	void ReactivarGeneradorEnemigo()
 	{
-		GeneradorEnemigo[NroGeneradorReactivar].gameObject.SetActive(true);
+		GeneradorEnemigo[NroGeneradorReactivar.Dequeue()].gameObject.SetActive(true);
 	}
 
 }

@@ -228,9 +228,11 @@ public class UImanager : MonoBehaviour
         GameOver = true;
         BotonPause.gameObject.SetActive(false);
         DATOS.GuardarPeldariaCoins(PeldariaCoins);
-        // This call also toggles the shield through ShieldOnOff even if no shield was active,
-        // because the method does not check Shield.
-        ShieldCancelConsumo();
+        // Only a running shield is cancelled, since ShieldOnOff is a toggle.
+        if (Shield == true)
+        {
+            ShieldCancelConsumo();
+        }
         DATOS.GuardarPeldariaCoins(-ShieldCostoTotal);
         HighScore();
         BotonesMenu();

@@ -306,7 +306,7 @@ public class UiManagerUpgrade : MonoBehaviour {
 
 	public void ComprarColorGhost(){
 		ColorActual = DATOS.CargarCarroColor();
-		if (ColorActual == (new Color(255f, 255f, 255f, 90f))) {
+		if (ColorActual == (new Color(1f, 1f, 1f, 90f / 255f))) {
 			MobileNativeMessage dialog = new MobileNativeMessage("+ Color", "This is the current color");
 		} else {
 			Costo = PrecioColorCarro;
@@ -321,7 +321,7 @@ public class UiManagerUpgrade : MonoBehaviour {
 
 	public void ComprarColorGreen(){
 		ColorActual = DATOS.CargarCarroColor();
-		if (ColorActual == (new Color(0f, 255f, 118f, 255f))) {
+		if (ColorActual == (new Color(0f, 1f, 118f / 255f, 1f))) {
 			MobileNativeMessage dialog = new MobileNativeMessage("+ Color", "This is the current color");
 		} else {
 			Costo = PrecioColorCarro;
@@ -686,7 +686,7 @@ public class UiManagerUpgrade : MonoBehaviour {
 		switch(result)
 		{
 		case MNDialogResult.YES:		
-			if(ColorActual != (new Color(255f, 255f, 255f, 90f)) && PeldariaWallet >= Costo){
+			if(ColorActual != (new Color(1f, 1f, 1f, 90f / 255f)) && PeldariaWallet >= Costo){
 				DATOS.GuardarPeldariaCoins(Costo * (-1));
 				DATOS.GuardarCarroColor("Ghost");
 				RefrescarUi();
@@ -704,7 +704,7 @@ public class UiManagerUpgrade : MonoBehaviour {
 		switch(result)
 		{
 		case MNDialogResult.YES:		
-			if(ColorActual != (new Color(0f, 255f, 118f, 255f)) && PeldariaWallet >= Costo){
+			if(ColorActual != (new Color(0f, 1f, 118f / 255f, 1f)) && PeldariaWallet >= Costo){
 				DATOS.GuardarPeldariaCoins(Costo * (-1));
 				DATOS.GuardarCarroColor("Green");
 				RefrescarUi();

@@ -69,6 +69,24 @@ public class CarreraTests : Partida
     }
 
     [Fact]
+    public void Job07_Los_huecos_mas_seguidos_que_1_segundo_duran_1_segundo_cada_uno()
+    {
+        Abrir("level1");
+        GeneradorEnemigosEnLinea linea = Objeto("GeneradorEnemigosEnLinea").GetComponent<GeneradorEnemigosEnLinea>();
+        linea.DelayTime = 0.5f;
+        int[] framesApagado = new int[3];
+        for (int frame = 0; frame < 500; frame++)
+        {
+            Motor.Avanzar();
+            for (int i = 0; i < 3; i++)
+            {
+                framesApagado[i] = linea.GeneradorEnemigo[i].activeSelf ? 0 : framesApagado[i] + 1;
+                Assert.InRange(framesApagado[i], 0, 50);
+            }
+        }
+    }
+
+    [Fact]
     public void Job08_La_pista_corre_a_su_rapidez()
     {
         Abrir("level1");

@@ -54,7 +54,7 @@ public class TiendaTests : Partida
         Assert.Null(MobileNativeDialog.abierto);
         Assert.Equal(999900, Monedas);
         Jugar("click Play");
-        Assert.Equal(new Color(255, 255, 255, 90), Nicocar.GetComponent<SpriteRenderer>().color);
+        Assert.Equal(new Color(1, 1, 1, 90f / 255), Nicocar.GetComponent<SpriteRenderer>().color);
     }
 
     [Fact]
