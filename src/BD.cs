@@ -35,16 +35,16 @@ public class BD : MonoBehaviour {
 	/// </summary>
 	public void GuardarPeldariaCoins(int PeldariaCoins)
 	{
-		int a = 0;
+		int Saldo = 0;
 
 		if(PlayerPrefs.HasKey("PeldariaWallet"))
 		{
-			a = PlayerPrefs.GetInt("PeldariaWallet");
-			PlayerPrefs.SetInt("PeldariaWallet", a + PeldariaCoins);
+			Saldo = PlayerPrefs.GetInt("PeldariaWallet");
+			PlayerPrefs.SetInt("PeldariaWallet", Saldo + PeldariaCoins);
 		}
 		else
 		{
-			PlayerPrefs.SetInt("PeldariaWallet", a + PeldariaCoins);
+			PlayerPrefs.SetInt("PeldariaWallet", Saldo + PeldariaCoins);
 		}
 
 	}
@@ -241,8 +241,7 @@ public class BD : MonoBehaviour {
 
 	public void GuardarCarroColor(string Color)
 	{
-		string color = Color;
-		PlayerPrefs.SetString("Color", color);
+		PlayerPrefs.SetString("Color", Color);
 	}
 
 	/// <summary>
@@ -301,8 +300,7 @@ public class BD : MonoBehaviour {
 
 	public void GuardarLevel(string Level)
 	{
-		string lvl = Level;
-		PlayerPrefs.SetString("Level", lvl);
+		PlayerPrefs.SetString("Level", Level);
 	}
 
 	/// <summary>
@@ -346,8 +344,7 @@ public class BD : MonoBehaviour {
 	public void GuardarHighScore(int HighScore)
 	{
 
-		int score = HighScore;
-		PlayerPrefs.SetInt("HighScore", score);
+		PlayerPrefs.SetInt("HighScore", HighScore);
 
 	}
 
@@ -373,8 +370,7 @@ public class BD : MonoBehaviour {
 	public void GuardarPublicidad(int Publicidad)
 	{
 		
-		int publi = Publicidad;
-		PlayerPrefs.SetInt("Publicidad", publi);
+		PlayerPrefs.SetInt("Publicidad", Publicidad);
 		
 	}
 
@@ -400,8 +396,7 @@ public class BD : MonoBehaviour {
 	
 	public void GuardarAudio(int Audio)
 	{
-		int auddd = Audio;
-		PlayerPrefs.SetInt("Audio", auddd);
+		PlayerPrefs.SetInt("Audio", Audio);
 		
 	}
 
@@ -426,8 +421,7 @@ public class BD : MonoBehaviour {
 	
 	public void GuardarNitroShield(int NitroShield)
 	{
-		int nitro = NitroShield;
-		PlayerPrefs.SetInt("NitroShield", nitro);
+		PlayerPrefs.SetInt("NitroShield", NitroShield);
 		
 	}
 
