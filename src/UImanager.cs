@@ -151,9 +151,9 @@ public class UImanager : MonoBehaviour
                     // 0.5 is the same track speed that NitroOff restores.
                     Pista.rapidez = 0.5f;
 
-                    foreach (var enemigo in GeneradorEnemigos)
+                    foreach (var generador in GeneradorEnemigos)
                     {
-                        foreach (GameObject Enemigo in enemigo.Enemigo)
+                        foreach (GameObject Enemigo in generador.Enemigo)
                         {
                             Enemigo.GetComponent<CarroEnemigo>().rapidez = Enemigo.GetComponent<CarroEnemigo>().rapidez / 2;
                         }
@@ -416,9 +416,9 @@ public class UImanager : MonoBehaviour
             Pista.rapidez = 1.0f;
             // Enemy speeds are doubled here and halved in NitroOff, so the two must stay paired or
             // enemies drift in speed.
-            foreach (var enemigo in GeneradorEnemigos)
+            foreach (var generador in GeneradorEnemigos)
             {
-                foreach (GameObject Enemigo in enemigo.Enemigo)
+                foreach (GameObject Enemigo in generador.Enemigo)
                 {
                     Enemigo.GetComponent<CarroEnemigo>().rapidez = Enemigo.GetComponent<CarroEnemigo>().rapidez * 2;
                 }
@@ -502,9 +502,9 @@ public class UImanager : MonoBehaviour
             BotonNitro.gameObject.SetActive(true);
             BotonPause.gameObject.SetActive(true);
 
-            foreach (var enemigo in GeneradorEnemigos)
+            foreach (var generador in GeneradorEnemigos)
             {
-                foreach (GameObject Enemigo in enemigo.Enemigo)
+                foreach (GameObject Enemigo in generador.Enemigo)
                 {
                     Enemigo.GetComponent<CarroEnemigo>().rapidez = Enemigo.GetComponent<CarroEnemigo>().rapidez / 2;
                 }
