@@ -41,7 +41,7 @@ public class Drag : MonoBehaviour {
 
 	private Animator animEnemigo;
 
-	private Queue<GameObject> AuxEnemigo = new Queue<GameObject>();
+	private Queue<GameObject> EnemigosChocados = new Queue<GameObject>();
 
 	private UImanager UiLvl1;
 
@@ -222,14 +222,13 @@ public class Drag : MonoBehaviour {
 			NotificationCenter.DefaultCenter().PostNotification(this, "ScoreUpdate", PuntosEnemigo);
 			am.ChoqueEnemigo.Play();
 
-			CarroEnemigo aux =  colision.gameObject.GetComponent<CarroEnemigo>();
-			animEnemigo = aux.GetComponent<Animator>();
+			animEnemigo = colision.gameObject.GetComponent<Animator>();
 
 			Rigidbody2D rb = colision.gameObject.GetComponent<Rigidbody2D>();
 			// Knocks the rammed car away before it is destroyed.
 			rb.AddForce(new Vector2(300,300));
 
-			AuxEnemigo.Enqueue(colision.gameObject);
+			EnemigosChocados.Enqueue(colision.gameObject);
 			Invoke("KillEnemigo1", 0.1f);
 			RetroAlimentacion(PuntosEnemigo);
 		}
@@ -240,10 +239,9 @@ public class Drag : MonoBehaviour {
 			NotificationCenter.DefaultCenter().PostNotification(this, "ScoreUpdate", PuntosEnemigo);
 			am.ChoqueEnemigo.Play();
 			
-			CarroEnemigo aux =  colision.gameObject.GetComponent<CarroEnemigo>();
-			animEnemigo = aux.GetComponent<Animator>();
+			animEnemigo = colision.gameObject.GetComponent<Animator>();
 			
-			AuxEnemigo.Enqueue(colision.gameObject);
+			EnemigosChocados.Enqueue(colision.gameObject);
 			Invoke("KillEnemigo1", 0.1f);
 			RetroAlimentacion(PuntosEnemigo);
 		}
@@ -272,7 +270,7 @@ public class Drag : MonoBehaviour {
 	
 	void KillEnemigo2()
 	{
-		Destroy(AuxEnemigo.Dequeue());
+		Destroy(EnemigosChocados.Dequeue());
 	}
 	
 	void OnTriggerEnter2D(Collider2D other)
@@ -309,19 +307,19 @@ public class Drag : MonoBehaviour {
 		if(other.gameObject.tag == "Gift")
 		{
 			// The int Random.Range excludes its upper bound, so this gives 10 to 99 points.
-			int PuntosEnemigo = Random.Range (10, 100);
-			NotificationCenter.DefaultCenter().PostNotification(this, "ScoreUpdate", PuntosEnemigo);
+			int Puntos = Random.Range (10, 100);
+			NotificationCenter.DefaultCenter().PostNotification(this, "ScoreUpdate", Puntos);
 			am.Gift.Play();
-			RetroAlimentacion(PuntosEnemigo);
+			RetroAlimentacion(Puntos);
 			Destroy(other.gameObject);
 		}
 		if(other.gameObject.tag == "Coin")
 		{
 			// Gives 100 to 499 points.
-			int PuntosEnemigo = Random.Range (100, 500);
-			NotificationCenter.DefaultCenter().PostNotification(this, "ScoreUpdate", PuntosEnemigo);
+			int Puntos = Random.Range (100, 500);
+			NotificationCenter.DefaultCenter().PostNotification(this, "ScoreUpdate", Puntos);
 			am.Coin.Play();
-			RetroAlimentacion(PuntosEnemigo);
+			RetroAlimentacion(Puntos);
 			Destroy(other.gameObject);
 		}
 	}
